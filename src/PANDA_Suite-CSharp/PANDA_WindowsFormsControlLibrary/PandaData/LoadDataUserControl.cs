@@ -1,4 +1,4 @@
-using PANDA.Utility;
+using Utility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
