@@ -22,6 +22,8 @@ namespace PANDA.Tests
                 Assert.Equal(new[] { "Language", "Help", "About", "Exit" },
                     new[] { menu.DropDownItems[0].Text, menu.DropDownItems[1].Text, menu.DropDownItems[2].Text, menu.DropDownItems[3].Text });
 
+                Assert.Equal("Theme", TestUtil.GetField<MenuStrip>(view, "pandaViewMenuStrip").Items[1].Text);
+
                 Sunisoft.IrisSkin.SkinEngine skin = TestUtil.GetField<Sunisoft.IrisSkin.SkinEngine>(view, "skin");
                 Assert.EndsWith("\\skins\\MSN.ssk", skin.SkinFile);
                 Assert.True(skin.Active);

@@ -55,6 +55,7 @@ namespace PANDA
             TabControlManage.addTabControl("setParamPage", LanguageManage.GetString(1002), configTabControl, m_setParamControl);
             TabControlManage.addTabControl("runningStatePage", LanguageManage.GetString(1003), configTabControl, m_runningStateControl);
 
+            createThemeChangeItemsInMenu();
             SetLanuage();
 
             
