@@ -80,6 +80,8 @@ namespace PANDA
 
         private string getModificationNameStringFromLine(string line)
         {
+            if (line.Split('\t').Length < 7)
+                return "";
             int n2 = line.IndexOf('\t', line.IndexOf('\t', line.IndexOf('\t', line.IndexOf('\t', line.IndexOf('\t', 0) + 1) + 1) + 1) + 1) + 1;
             int n3 = line.IndexOf('\t', n2) - 1;
             return line.Substring(n2, n3-n2+1);
@@ -184,6 +186,7 @@ namespace PANDA
                     }
                     catch (IOException)
                     {
+                        pandaView.M_setParamControl.M_lastPeptideFileList = null;
                     }
                 }
             }
@@ -230,6 +233,7 @@ namespace PANDA
                     }
                     catch (IOException)
                     {
+                        pandaView.M_setParamControl.M_lastPeptideFileList = null;
                     }
                 }
             }
@@ -277,6 +281,7 @@ namespace PANDA
                     }
                     catch (IOException)
                     {
+                        pandaView.M_setParamControl.M_lastPeptideFileList = null;
                     }
                 }
             }
@@ -330,7 +335,7 @@ namespace PANDA
                                     }
                                     else
                                     {
-                                        tmap.Add(key, 0);
+                                        tmap.Add(key, 1);
                                     }
                                 }
                                 foreach(var item in tmap)
@@ -352,6 +357,7 @@ namespace PANDA
                     }
                     catch (IOException)
                     {
+                        pandaView.M_setParamControl.M_lastPeptideFileList = null;
                     }
                 }
             }
@@ -421,7 +427,7 @@ namespace PANDA
                     }
                     else
                     {
-                        tmap.Add(aminoAcid, 0);
+                        tmap.Add(aminoAcid, 1);
                     }
                 }
                 n1 = pstr.IndexOf("residues=", n2);
@@ -486,7 +492,7 @@ namespace PANDA
                     }
                     else
                     {
-                        tmap.Add(aminoAcid, 0);
+                        tmap.Add(aminoAcid, 1);
                     }
                 }
                 n1 = pstr.IndexOf("location=", n2);
@@ -565,6 +571,7 @@ namespace PANDA
                     }
                     catch (IOException)
                     {
+                        pandaView.M_setParamControl.M_lastPeptideFileList = null;
                     }
                 }
             }
@@ -593,7 +600,7 @@ namespace PANDA
             {
                 outputStr = sr.ReadToEnd();
             }
-            return new MemoryStream(Encoding.GetEncoding("GB2312").GetBytes(outputStr));
+            return new MemoryStream(Encoding.UTF8.GetBytes(outputStr));
           
         }
 
@@ -769,7 +776,7 @@ namespace PANDA
 
         private void modPosition_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-                if (((DataGridViewComboBoxEditingControl)this.selectLabelDataGridView.EditingControl).Items.Count == 4)
+                if (this.selectLabelDataGridView.CurrentCell.ColumnIndex == 1 && ((DataGridViewComboBoxEditingControl)this.selectLabelDataGridView.EditingControl).Items.Count == 4)
                 {
                     DataGridViewComboBoxEditingControl cbx = (DataGridViewComboBoxEditingControl)sender;
                     object o = cbx.SelectedValue;

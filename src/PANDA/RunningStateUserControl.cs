@@ -227,19 +227,19 @@ namespace PANDA
             Regex reg2 = new Regex(@"^\d+$");
             if (logMsg.StartsWith("Added/Merged/All:") && str.StartsWith("Added/Merged/All:"))
             {
-                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), logMsg);
+                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
             else if (reg1.IsMatch(logMsg) && reg1.IsMatch(str))
             {
-                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), logMsg);
+                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
             else if (reg2.IsMatch(logMsg) && reg2.IsMatch(str))
             {
-                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), logMsg);
+                this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
             else
             {
-                this.logListBox.Items.Add(string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), logMsg));
+                this.logListBox.Items.Add(string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg));
                 this.logListBox.SelectedIndex = this.logListBox.Items.Count - 1;
             }
         }

@@ -308,6 +308,7 @@ namespace PANDA
             {
                 workingPathTextBox.Text = fbd.SelectedPath;
             }
+            fbd.Dispose();
         }
 
         private void workingPathTextBox_DragDrop(object sender, DragEventArgs e)

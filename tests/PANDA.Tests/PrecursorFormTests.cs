@@ -31,7 +31,7 @@ namespace PANDA.Tests
         {
             Dictionary<string, string> files = new Dictionary<string, string>
             {
-                { "s1.PepList", "header\n1\tPEPKTIDEK\t1\t2\t3\t2 Label:13C(6)15N(2) (K);1 Oxidation (M)\tx\n2\tMPEPK\t1\t2\t3\t3 Label:13C(6)15N(2) (K)\tx\n" },
+                { "s1.PepList", "header\n1\tPEPKTIDEK\t1\t2\t3\t2 Label:13C(6)15N(2) (K);1 Oxidation (M)\tx\n2\tMPEPK\t1\t2\t3\t3 Label:13C(6)15N(2) (K)\tx\n3\tPEPR\t1\n\n" },
                 { "s1.pep.xml", "<search_hit peptide=\"PEPKTIDEK\" modified_peptide=\"PEPK[136]TIDEK[136]\"/>\n<search_hit peptide=\"MPEPR\" modified_peptide=\"M[147]PEPR\"/>\n" },
                 { "s1.mzid", "<Peptide id=\"pep1\">\n<PeptideSequence>PEPKTIDE</PeptideSequence>\n<Modification location=\"4\" monoisotopicMassDelta=\"8.014199\"/>\n" +
                     "<Modification location=\"0\" monoisotopicMassDelta=\"42.010565\"/>\n</Peptide>\n" +
@@ -40,8 +40,8 @@ namespace PANDA.Tests
             Dictionary<string, string> expected = new Dictionary<string, string>
             {
                 { "s1.PepList", "Label:13C(6)15N(2) (K)=3 Oxidation (M)=1" },
-                { "s1.pep.xml", "K[136]=1 M[147]=0" },
-                { "s1.mzid", "K[136]=0 n[43]=0" }
+                { "s1.pep.xml", "K[136]=2 M[147]=1" },
+                { "s1.mzid", "K[136]=1 n[43]=1" }
             };
             foreach (KeyValuePair<string, string> file in files)
             {

@@ -593,7 +593,7 @@ namespace PANDA
             }
             catch (Exception)
             {
-                this.sampleNumberNumericUpDown.Value = 1;
+                this.sampleNumberNumericUpDown.Value = this.sampleNumberNumericUpDown.Minimum;
             }
         }
 

@@ -267,11 +267,11 @@ namespace PANDA
             {
                 content += expIdList[i] + "\t" + rawFlieList[i] + "\t" + peptideList[i] + "\n";
             }
+            configFilePath = workPath + "\\" + configFilePath;
             if (File.Exists(configFilePath))
             {
                 File.Delete(configFilePath);
             }
-            configFilePath = workPath + "\\" + configFilePath;
             FileStream FileStream = new FileStream(configFilePath, FileMode.Append);
             StreamWriter StreamWriter = new StreamWriter(FileStream, Encoding.UTF8);
             StreamWriter.Write(content);
@@ -343,7 +343,7 @@ namespace PANDA
                 while (line != null)
                 {
                     string[] keyAndValue = Regex.Split(line, splitPattern, RegexOptions.IgnoreCase);
-                    if (keyAndValue.Length == 2)
+                    if (keyAndValue.Length == 2 && !myDictionary.ContainsKey(keyAndValue[0]))
                     {
                         myDictionary.Add(keyAndValue[0], keyAndValue[1]);
                     }

@@ -776,7 +776,7 @@ namespace PANDA
             }
             catch (Exception ex)
             {
-                sampleNumberNumericUpDown.Value = 1;
+                sampleNumberNumericUpDown.Value = sampleNumberNumericUpDown.Minimum;
             }
         }
 
