@@ -132,6 +132,8 @@ namespace PANDA
             proc.CreateNoWindow = true;
             proc.WindowStyle = ProcessWindowStyle.Hidden;
 
+            if (this.m_proteinProcess != null)
+                this.m_proteinProcess.Dispose();
             this.m_proteinProcess = new Process();
             this.m_proteinProcess.StartInfo = proc;
             this.m_proteinProcess.EnableRaisingEvents = true;
@@ -160,6 +162,9 @@ namespace PANDA
 
             if(proc.ExitCode != -1)
                 MsgBox.Show(LanguageManage.GetLanguageFontFamilyName(), LanguageManage.GetLanguageFontSize(), LanguageManage.GetString(4008), "", LanguageManage.GetString(1013), ContentAlignment.MiddleCenter);
+
+            if (proc != this.m_proteinProcess)
+                proc.Dispose();
         }
 
         private void Thread_Proc()
