@@ -95,10 +95,10 @@ namespace PANDA
             string[] parts = System.Text.RegularExpressions.Regex.Split(modificationNameString, @";", RegexOptions.IgnoreCase);
             foreach (string part in parts)
             {
-                string[] parts2 = System.Text.RegularExpressions.Regex.Split(part, @",", RegexOptions.IgnoreCase);
-                if (!modificationNameMap.ContainsKey(parts2[1]))
+                string[] fields = System.Text.RegularExpressions.Regex.Split(part, @",", RegexOptions.IgnoreCase);
+                if (!modificationNameMap.ContainsKey(fields[1]))
                 {
-                    modificationNameMap.Add(parts2[1], 1);
+                    modificationNameMap.Add(fields[1], 1);
                 }
             }
 
@@ -109,44 +109,44 @@ namespace PANDA
             if (modificationNameString == "")
                 return;
             string[] parts = System.Text.RegularExpressions.Regex.Split(modificationNameString, @";", RegexOptions.IgnoreCase);
-            int[] parts1 = new int[parts.Length];
+            int[] counts = new int[parts.Length];
             for (int i = 0; i < parts.Length; i++)
             {
-                string[] parts2 = System.Text.RegularExpressions.Regex.Split(parts[i], @" ", RegexOptions.IgnoreCase);
+                string[] words = System.Text.RegularExpressions.Regex.Split(parts[i], @" ", RegexOptions.IgnoreCase);
                 int location = 0;
-                parts1[i] = 1;
-                if (parts2[0] != "")
+                counts[i] = 1;
+                if (words[0] != "")
                 {
-                    if (Utility.StringManage.isInteger(parts2[0]))
+                    if (Utility.StringManage.isInteger(words[0]))
                     {
-                        parts1[i] = int.Parse(parts2[0]);
+                        counts[i] = int.Parse(words[0]);
                         location = 1;
                     }
                 }
-                else if (Utility.StringManage.isInteger(parts2[1]))
+                else if (Utility.StringManage.isInteger(words[1]))
                 {
-                    parts1[i] = int.Parse(parts2[1]);
+                    counts[i] = int.Parse(words[1]);
                     location = 2;
                 }
-                string tString = "";
-                for(int j=location;j<parts2.Length;j++)
+                string modificationName = "";
+                for(int j=location;j<words.Length;j++)
                 {
-                    tString += " " + parts2[j];
+                    modificationName += " " + words[j];
                 }
-                tString = tString.Trim();
-                parts[i] = tString;
+                modificationName = modificationName.Trim();
+                parts[i] = modificationName;
             }
 
             for (int i = 0; i < parts.Length; i++)
             {
                 if (!modificationNameMap.ContainsKey(parts[i]))
                 {
-                    modificationNameMap.Add(parts[i], parts1[i]);
+                    modificationNameMap.Add(parts[i], counts[i]);
                 }
                 else
                 {
-                    if (parts1[i] > modificationNameMap[parts[i]])
-                        modificationNameMap[parts[i]] = parts1[i];
+                    if (counts[i] > modificationNameMap[parts[i]])
+                        modificationNameMap[parts[i]] = counts[i];
                 }
             }
 
@@ -156,21 +156,21 @@ namespace PANDA
         {
             string line_buffer;
 
-            List<string> tList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
-            if (isTwoListEqual(tList, pandaView.M_setParamControl.M_lastPeptideFileList))
+            List<string> peptideFileList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
+            if (isTwoListEqual(peptideFileList, pandaView.M_setParamControl.M_lastPeptideFileList))
             {
                 modificationNameMap = pandaView.M_setParamControl.M_lastModificationNameMap;
                 return;
             }
-            pandaView.M_setParamControl.M_lastPeptideFileList = tList;
-            for (int i = 0; i < tList.Count; i++)
+            pandaView.M_setParamControl.M_lastPeptideFileList = peptideFileList;
+            for (int i = 0; i < peptideFileList.Count; i++)
             {
-                string peptideFileList = tList[i];
-                if (File.Exists(peptideFileList))
+                string peptideFile = peptideFileList[i];
+                if (File.Exists(peptideFile))
                 {
                     try
                     {
-                        StreamReader sr = new StreamReader(readFileToMemory(peptideFileList));
+                        StreamReader sr = new StreamReader(readFileToMemory(peptideFile));
 
                         line_buffer = sr.ReadLine();
                         line_buffer = sr.ReadLine();
@@ -199,21 +199,21 @@ namespace PANDA
         {
             string line_buffer;
 
-            List<string> tList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
-            if (isTwoListEqual(tList, pandaView.M_setParamControl.M_lastPeptideFileList))
+            List<string> peptideFileList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
+            if (isTwoListEqual(peptideFileList, pandaView.M_setParamControl.M_lastPeptideFileList))
             {
                 modificationNameMap = pandaView.M_setParamControl.M_lastModificationNameMap;
                 return;
             }
-            pandaView.M_setParamControl.M_lastPeptideFileList = tList;
-            for (int i = 0; i < tList.Count; i++)
+            pandaView.M_setParamControl.M_lastPeptideFileList = peptideFileList;
+            for (int i = 0; i < peptideFileList.Count; i++)
             {
-                string peptideFileList = tList[i];
-                if (File.Exists(peptideFileList))
+                string peptideFile = peptideFileList[i];
+                if (File.Exists(peptideFile))
                 {
                     try
                     {
-                        StreamReader sr = new StreamReader(readFileToMemory(peptideFileList));
+                        StreamReader sr = new StreamReader(readFileToMemory(peptideFile));
 
                         line_buffer = sr.ReadLine();
                         line_buffer = sr.ReadLine();
@@ -224,10 +224,10 @@ namespace PANDA
                             if (line_buffer == null || line_buffer.StartsWith("----Summary"))
                                 break;
                             
-                            string[] parts2 = System.Text.RegularExpressions.Regex.Split(line_buffer, @"\t", RegexOptions.IgnoreCase);
+                            string[] fields = System.Text.RegularExpressions.Regex.Split(line_buffer, @"\t", RegexOptions.IgnoreCase);
 
-                            if (parts2.Length > 18 && parts2[1] == "")
-                                splitModificationNameStringAndAddToMap_pFind(parts2[8]);
+                            if (fields.Length > 18 && fields[1] == "")
+                                splitModificationNameStringAndAddToMap_pFind(fields[8]);
                         }
                         sr.Close();
                     }
@@ -247,22 +247,22 @@ namespace PANDA
         {
             string line_buffer;
 
-            List<string> tList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
-            if (isTwoListEqual(tList, pandaView.M_setParamControl.M_lastPeptideFileList))
+            List<string> peptideFileList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
+            if (isTwoListEqual(peptideFileList, pandaView.M_setParamControl.M_lastPeptideFileList))
             {
                 modificationNameMap = pandaView.M_setParamControl.M_lastModificationNameMap;
                 return;
             }
-            pandaView.M_setParamControl.M_lastPeptideFileList = tList;
-            for (int i = 0; i < tList.Count; i++)
+            pandaView.M_setParamControl.M_lastPeptideFileList = peptideFileList;
+            for (int i = 0; i < peptideFileList.Count; i++)
             {
-                string peptideFileList = tList[i];
-                if (File.Exists(peptideFileList))
+                string peptideFile = peptideFileList[i];
+                if (File.Exists(peptideFile))
                 {
                     try
                     {
                         
-                        StreamReader sr = new StreamReader(readFileToMemory(peptideFileList));
+                        StreamReader sr = new StreamReader(readFileToMemory(peptideFile));
 
                         line_buffer = sr.ReadLine();
 
@@ -272,10 +272,10 @@ namespace PANDA
                             if (line_buffer == null)
                                 break; 
                             
-                            string[] parts2 = System.Text.RegularExpressions.Regex.Split(line_buffer, @"\t", RegexOptions.IgnoreCase);
+                            string[] fields = System.Text.RegularExpressions.Regex.Split(line_buffer, @"\t", RegexOptions.IgnoreCase);
 
-                            if (parts2.Length > 18)
-                                splitModificationNameStringAndAddToMap_pFind(parts2[10]);
+                            if (fields.Length > 18)
+                                splitModificationNameStringAndAddToMap_pFind(fields[10]);
                         }
                         sr.Close();
                     }
@@ -294,21 +294,21 @@ namespace PANDA
 
             string line_buffer;
 
-            List<string> tList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
-            if (isTwoListEqual(tList, pandaView.M_setParamControl.M_lastPeptideFileList))
+            List<string> peptideFileList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
+            if (isTwoListEqual(peptideFileList, pandaView.M_setParamControl.M_lastPeptideFileList))
             {
                 modificationNameMap = pandaView.M_setParamControl.M_lastModificationNameMap;
                 return;
             }
-            pandaView.M_setParamControl.M_lastPeptideFileList = tList;
-            for (int i = 0; i < tList.Count; i++)
+            pandaView.M_setParamControl.M_lastPeptideFileList = peptideFileList;
+            for (int i = 0; i < peptideFileList.Count; i++)
             {
-                string peptideFileList = tList[i];
-                if (File.Exists(peptideFileList))
+                string peptideFile = peptideFileList[i];
+                if (File.Exists(peptideFile))
                 {
                     try
                     {
-                        StreamReader sr = new StreamReader(readFileToMemory(peptideFileList));
+                        StreamReader sr = new StreamReader(readFileToMemory(peptideFile));
 
                         line_buffer = sr.ReadLine();
                         int n1, n2;
@@ -394,7 +394,7 @@ namespace PANDA
             massMap.Add("n", 1.007825);
         }
 
-        private void handlePeptideXMLStrInMZIdentML1(string pstr)
+        private void handlePeptideXMLStrInMZIdentMLByResidues(string pstr)
         {
             string aminoAcid;
             double deltaMass;
@@ -515,21 +515,21 @@ namespace PANDA
         {
             string line_buffer;
 
-            List<string> tList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
-            if (isTwoListEqual(tList, pandaView.M_setParamControl.M_lastPeptideFileList))
+            List<string> peptideFileList = pandaView.M_loadDataControl.dataGetPeptideFilesList();
+            if (isTwoListEqual(peptideFileList, pandaView.M_setParamControl.M_lastPeptideFileList))
             {
                 modificationNameMap = pandaView.M_setParamControl.M_lastModificationNameMap;
                 return;
             }
-            pandaView.M_setParamControl.M_lastPeptideFileList = tList;
-            for (int i = 0; i < tList.Count; i++)
+            pandaView.M_setParamControl.M_lastPeptideFileList = peptideFileList;
+            for (int i = 0; i < peptideFileList.Count; i++)
             {
-                string peptideFileList = tList[i];
-                if (File.Exists(peptideFileList))
+                string peptideFile = peptideFileList[i];
+                if (File.Exists(peptideFile))
                 {
                     try
                     {
-                        StreamReader sr = new StreamReader(readFileToMemory(peptideFileList));
+                        StreamReader sr = new StreamReader(readFileToMemory(peptideFile));
 
                         line_buffer = sr.ReadLine();
                         int n1, n2;
@@ -748,9 +748,9 @@ namespace PANDA
 
         private void deleteRowButton_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow row2 in this.selectLabelDataGridView.SelectedRows)
+            foreach (DataGridViewRow row in this.selectLabelDataGridView.SelectedRows)
             {
-                this.selectLabelDataGridView.Rows.Remove(row2);
+                this.selectLabelDataGridView.Rows.Remove(row);
             }
             if (this.selectLabelDataGridView.Rows.Count == 0)
             {
@@ -779,9 +779,9 @@ namespace PANDA
                 if (this.selectLabelDataGridView.CurrentCell.ColumnIndex == 1 && ((DataGridViewComboBoxEditingControl)this.selectLabelDataGridView.EditingControl).Items.Count == 4)
                 {
                     DataGridViewComboBoxEditingControl cbx = (DataGridViewComboBoxEditingControl)sender;
-                    object o = cbx.SelectedValue;
+                    object selectedValue = cbx.SelectedValue;
 
-                    if (o != null && o.ToString().Length>1)
+                    if (selectedValue != null && selectedValue.ToString().Length>1)
                     {
                         if (cbx.SelectedIndex == 0)
                         {
