@@ -125,17 +125,17 @@ namespace PANDA
 
         private void CreateProcess(string configFilePath, string isLabelFree, string isParallel)
         {
-            ProcessStartInfo proc = new ProcessStartInfo("PANDAcmd.exe", string.Format("\"{0}\" {1} {2}",
+            ProcessStartInfo startInfo = new ProcessStartInfo("PANDAcmd.exe", string.Format("\"{0}\" {1} {2}",
                                                                                   configFilePath, isLabelFree, isParallel));
-            proc.UseShellExecute = false;
-            proc.RedirectStandardOutput = true;
-            proc.CreateNoWindow = true;
-            proc.WindowStyle = ProcessWindowStyle.Hidden;
+            startInfo.UseShellExecute = false;
+            startInfo.RedirectStandardOutput = true;
+            startInfo.CreateNoWindow = true;
+            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
             if (this.m_proteinProcess != null)
                 this.m_proteinProcess.Dispose();
             this.m_proteinProcess = new Process();
-            this.m_proteinProcess.StartInfo = proc;
+            this.m_proteinProcess.StartInfo = startInfo;
             this.m_proteinProcess.EnableRaisingEvents = true;
             this.m_proteinProcess.SynchronizingObject = this;
             this.m_proteinProcess.Exited += new EventHandler(CalculateProcessExited);
@@ -215,30 +215,30 @@ namespace PANDA
             if (logMsg.StartsWith("请按任意键继续"))
                 return;
 
-            string str = "";
+            string lastLogMsg = "";
             int count = this.logListBox.Items.Count;
             if (count > 0)
             {
-                str = this.logListBox.Items[count - 1].ToString();
-                if (str.Length >= 21)
+                lastLogMsg = this.logListBox.Items[count - 1].ToString();
+                if (lastLogMsg.Length >= 21)
                 {
-                    str = str.Substring(20);
+                    lastLogMsg = lastLogMsg.Substring(20);
                 }
                 else
-                    str = "";
+                    lastLogMsg = "";
             }
 
-            Regex reg1 = new Regex(@"^\d+/\d+$");
-            Regex reg2 = new Regex(@"^\d+$");
-            if (logMsg.StartsWith("Added/Merged/All:") && str.StartsWith("Added/Merged/All:"))
+            Regex progressRegex = new Regex(@"^\d+/\d+$");
+            Regex numberRegex = new Regex(@"^\d+$");
+            if (logMsg.StartsWith("Added/Merged/All:") && lastLogMsg.StartsWith("Added/Merged/All:"))
             {
                 this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
-            else if (reg1.IsMatch(logMsg) && reg1.IsMatch(str))
+            else if (progressRegex.IsMatch(logMsg) && progressRegex.IsMatch(lastLogMsg))
             {
                 this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
-            else if (reg2.IsMatch(logMsg) && reg2.IsMatch(str))
+            else if (numberRegex.IsMatch(logMsg) && numberRegex.IsMatch(lastLogMsg))
             {
                 this.logListBox.Items[count - 1] = string.Format("{0}\t{1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), logMsg);
             }
