@@ -359,14 +359,12 @@ namespace PANDA
 
         private Boolean isProductIonQuantification()
         {
-            Boolean ret = productRadioButton.Checked;
-            return ret;
+            return productRadioButton.Checked;
         }
 
         private Boolean isPrecursorIonQuantification()
         {
-            Boolean ret = precursorRadioButton.Checked;
-            return ret;
+            return precursorRadioButton.Checked;
         }
 
         private int getLabeledParameterSource()
@@ -399,17 +397,17 @@ namespace PANDA
             {
                 return "LabelFree";
             }
-            int flag = getLabeledParameterSource();
-            if (flag == 1)
+            int labeledParameterSource = getLabeledParameterSource();
+            if (labeledParameterSource == 1)
             {
                 string[] splitedValue = Regex.Split(productListBox.SelectedItem.ToString(), " ", RegexOptions.IgnoreCase);
                 return splitedValue[0];
             }
-            else if (flag == 2)
+            else if (labeledParameterSource == 2)
             {
                 return precursorListBox.SelectedItem.ToString();
             }
-            else if (flag == 3)
+            else if (labeledParameterSource == 3)
             {
                 return "Customized";
             }
@@ -421,7 +419,7 @@ namespace PANDA
 
         public String dataGetComposition()
         {
-            int flag = getLabeledParameterSource();
+            int labeledParameterSource = getLabeledParameterSource();
 
             //得到peptide的类型
             string peptideFilePostfix = pandaView.M_loadDataControl.GetPeptideFilePostfix();
@@ -442,11 +440,11 @@ namespace PANDA
                 }
             }
 
-            if (flag == 1)
+            if (labeledParameterSource == 1)
             {
                 return m_productDefine[productListBox.SelectedItem.ToString()];
             }
-            else if (flag == 2)
+            else if (labeledParameterSource == 2)
             {
                 if (peptideFileType == 0)
                 {
@@ -457,7 +455,7 @@ namespace PANDA
                     return m_precursorDefineForPepXMLAndMZID[precursorListBox.SelectedItem.ToString()];
                 }
             }
-            else if (flag == 3)
+            else if (labeledParameterSource == 3)
             {
                 return m_composition;
             }
@@ -469,12 +467,12 @@ namespace PANDA
 
         public String dataGetModiSites()
         {
-            int flag = getLabeledParameterSource();
-            if (flag == 1)
+            int labeledParameterSource = getLabeledParameterSource();
+            if (labeledParameterSource == 1)
             {
                 return "any";
             }
-            else if (flag == 2)
+            else if (labeledParameterSource == 2)
             {
                 String ret = "";
                 /* 例如:Label:13C(6)15N(2)(K)@K@8.014199@2@2;Label:13C(6)15N(4)(R)@R@10.008269@2@2;
@@ -497,7 +495,7 @@ namespace PANDA
                 ret = ret.Substring(0, ret.Length - 1);
                 return ret;
             }
-            else if (flag == 3)
+            else if (labeledParameterSource == 3)
             {
                 return m_modiSites;
             }
@@ -507,12 +505,12 @@ namespace PANDA
 
         public String dataGetPosition()
         {
-            int flag = getLabeledParameterSource();
-            if (flag == 1)
+            int labeledParameterSource = getLabeledParameterSource();
+            if (labeledParameterSource == 1)
             {
                 return "anywhere";
             }
-            else if (flag == 2)
+            else if (labeledParameterSource == 2)
             {
                 String ret = "";
                 /* 例如:Label:13C(6)15N(2)(K)@K@8.014199@2@2;Label:13C(6)15N(4)(R)@R@10.008269@2@2;
@@ -548,7 +546,7 @@ namespace PANDA
                 ret = ret.Substring(0, ret.Length - 1);
                 return ret;
             }
-            else if (flag == 3)
+            else if (labeledParameterSource == 3)
             {
                 return m_position;
             }
@@ -684,16 +682,14 @@ namespace PANDA
                 if (value >= 0)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3016);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3016));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3016);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3016));
             }
         }
 
@@ -706,16 +702,14 @@ namespace PANDA
                 if (value <= 0)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3017);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3017));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3017);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3017));
             }
         }
 
@@ -728,16 +722,14 @@ namespace PANDA
                 if (value <= 0)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3018);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3018));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3018);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3018));
             }
         }
 
@@ -750,16 +742,14 @@ namespace PANDA
                 if (value < 0 || value >= 1)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3019);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3019));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3019);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3019));
             }
         }
 
@@ -772,16 +762,14 @@ namespace PANDA
                 if (value >= 0)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3016);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3016));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3016);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3016));
             }
         }
 
@@ -794,16 +782,14 @@ namespace PANDA
                 if (value <= 0)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3017);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3017));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3017);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3017));
             }
         }
 
@@ -816,16 +802,14 @@ namespace PANDA
                 if (value <= 0 || value >= 1)
                 {
                     e.Cancel = true;
-                    string msg = LanguageManage.GetString(3020);
-                    showTextBoxValideMessage(msg);
+                    showTextBoxValideMessage(LanguageManage.GetString(3020));
 
                 }
             }
             catch (Exception)
             {
                 e.Cancel = true;
-                string msg = LanguageManage.GetString(3020);
-                showTextBoxValideMessage(msg);
+                showTextBoxValideMessage(LanguageManage.GetString(3020));
             }
         }
 
