@@ -232,11 +232,11 @@ namespace PANDA
             {
                 dataGridView.Rows.Remove(row);
             }
-            int iconIndex = 0;
+            int id = 0;
             for (int i = 0; i < dataGridView.Rows.Count; i++)
             {
-                iconIndex++;
-                dataGridView.Rows[i].Cells[0].Value = iconIndex;
+                id++;
+                dataGridView.Rows[i].Cells[0].Value = id;
             }
             if (dataGridView.Rows.Count == 0)
             {
@@ -257,19 +257,19 @@ namespace PANDA
             }
             rowsIndexList.Sort();
             // Selected indexs is 0, 1, 2, ..., Count-1, not need to up
-            int i1 = 0;
-            for (i1 = 0; i1 < rowsIndexList.Count; i1++)
+            int firstSelectIndex = 0;
+            for (firstSelectIndex = 0; firstSelectIndex < rowsIndexList.Count; firstSelectIndex++)
             {
-                if (i1 != rowsIndexList[i1])
+                if (firstSelectIndex != rowsIndexList[firstSelectIndex])
                 {
                     break;
                 }
             }
-            if (i1 >= rowsIndexList.Count)
+            if (firstSelectIndex >= rowsIndexList.Count)
             {
                 return;
             }
-            for (int i = i1; i < rowsIndexList.Count; i++)
+            for (int i = firstSelectIndex; i < rowsIndexList.Count; i++)
             {
                 int rowIndex = rowsIndexList[i];
                 string tmp = dataGridView.Rows[rowIndex - 1].Cells[1].Value.ToString();
@@ -293,15 +293,14 @@ namespace PANDA
             }
             rowsIndexList.Sort();
             // Selected indexs is N-1, N-2, ..., N-Count, not need to down
-            int i1 = dataGridView.Rows.Count - 1;
-            int i2 = rowsIndexList.Count - 1;
-            while (i1 >= 0 && i2 >= 0 && i1 == rowsIndexList[i2])
+            int lastRowIndex = dataGridView.Rows.Count - 1;
+            int lastSelectIndex = rowsIndexList.Count - 1;
+            while (lastRowIndex >= 0 && lastSelectIndex >= 0 && lastRowIndex == rowsIndexList[lastSelectIndex])
             {
-                i1--;
-                i2--;
+                lastRowIndex--;
+                lastSelectIndex--;
             }
-            int iLast = i2;
-            for (int i = iLast; i >= 0; i--)
+            for (int i = lastSelectIndex; i >= 0; i--)
             {
                 int rowIndex = rowsIndexList[i];
                 string tmp = dataGridView.Rows[rowIndex + 1].Cells[1].Value.ToString();
@@ -322,16 +321,16 @@ namespace PANDA
             ofd.FilterIndex = 0;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                int iconIndex = rawFilesDataGridView.Rows.Count;
+                int id = rawFilesDataGridView.Rows.Count;
                 foreach (string file in ofd.FileNames)
                 {
                     if (!(isExitFileInDataGridView(rawFilesDataGridView, file)))
                     {
-                        iconIndex++;
-                        rawFilesDataGridView.Rows.Add(new object[] { iconIndex, file });
+                        id++;
+                        rawFilesDataGridView.Rows.Add(new object[] { id, file });
                     }
                 }
-                if (iconIndex > 0)
+                if (id > 0)
                 {
                     this.rawFilesDataGridView.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 }
@@ -367,16 +366,16 @@ namespace PANDA
             ofd.FilterIndex = 0;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                int iconIndex = peptideListsDataGridView.Rows.Count;
+                int id = peptideListsDataGridView.Rows.Count;
                 foreach (string file in ofd.FileNames)
                 {
                     if (!(isExitFileInDataGridView(peptideListsDataGridView, file)))
                     {
-                        iconIndex++;
-                        peptideListsDataGridView.Rows.Add(new object[] { iconIndex, file });
+                        id++;
+                        peptideListsDataGridView.Rows.Add(new object[] { id, file });
                     }
                 }
-                if (iconIndex > 0)
+                if (id > 0)
                 {
                     this.peptideListsDataGridView.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 }
@@ -637,19 +636,19 @@ namespace PANDA
             {
                 for (int i = 0; i < configDataGridView.Rows.Count; i++)
                 {
-                    string tmp = configDataGridView.Rows[i].Cells[1].Value.ToString() + "_" + 
+                    string expID = configDataGridView.Rows[i].Cells[1].Value.ToString() + "_" + 
                                  configDataGridView.Rows[i].Cells[2].Value.ToString() + "_" + 
                                  configDataGridView.Rows[i].Cells[3].Value.ToString();
-                    expIDList.Add(tmp);
+                    expIDList.Add(expID);
                 }
             }
             else
             {
                 for (int i = 0; i < configDataGridView.Rows.Count; i++)
                 {
-                    string tmp = configDataGridView.Rows[i].Cells[2].Value.ToString() + "-" + 
+                    string expID = configDataGridView.Rows[i].Cells[2].Value.ToString() + "-" + 
                                  configDataGridView.Rows[i].Cells[3].Value.ToString();
-                    expIDList.Add(tmp);
+                    expIDList.Add(expID);
                 }
             }
             return expIDList;
@@ -687,8 +686,7 @@ namespace PANDA
             List<string> rawFiles = new List<string>();
             for (int i = 0; i < rawFilesDataGridView.Rows.Count; i++)
             {
-                string tmp = rawFilesDataGridView.Rows[i].Cells[1].Value.ToString();
-                rawFiles.Add(tmp);
+                rawFiles.Add(rawFilesDataGridView.Rows[i].Cells[1].Value.ToString());
             }
             return rawFiles;
         }
@@ -714,8 +712,7 @@ namespace PANDA
             List<string> peptideFiles = new List<string>();
             for (int i = 0; i < peptideListsDataGridView.Rows.Count; i++)
             {
-                string tmp = peptideListsDataGridView.Rows[i].Cells[1].Value.ToString();
-                peptideFiles.Add(tmp);
+                peptideFiles.Add(peptideListsDataGridView.Rows[i].Cells[1].Value.ToString());
             }
             return peptideFiles;
         }

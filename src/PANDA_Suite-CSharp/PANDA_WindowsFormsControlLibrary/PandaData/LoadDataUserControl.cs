@@ -266,7 +266,7 @@ namespace PANDA
             }
             else
             {
-                columns[columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill; ;
+                columns[columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
         }
 
@@ -373,19 +373,18 @@ namespace PANDA
             }
             selectIndexList.Sort();
 
-            int tempIndex = dataGridView.Rows.Count - 1;
+            int lastRowIndex = dataGridView.Rows.Count - 1;
             //找到最后行开始、连续选中的索引
-            int firstSelectIndex = selectIndexList.Count - 1;
-            for (; tempIndex >= 0 && firstSelectIndex >= 0; tempIndex--, firstSelectIndex--)
+            int lastSelectIndex = selectIndexList.Count - 1;
+            for (; lastRowIndex >= 0 && lastSelectIndex >= 0; lastRowIndex--, lastSelectIndex--)
             {
-                if (tempIndex != selectIndexList[firstSelectIndex])
+                if (lastRowIndex != selectIndexList[lastSelectIndex])
                 {
                     break;
                 }
             }
 
-            int cnt = firstSelectIndex;
-            for (int i = cnt; i >= 0; i--)
+            for (int i = lastSelectIndex; i >= 0; i--)
             {
                 int selectIndex = selectIndexList[i];
 
@@ -675,10 +674,10 @@ namespace PANDA
         /// <returns></returns>
         public string GetPeptideFilePostfix()
         {
-            List<string> PeptideFilesList = dataGetPeptideFilesList();
-            if (PeptideFilesList.Count > 0)
+            List<string> peptideFilesList = dataGetPeptideFilesList();
+            if (peptideFilesList.Count > 0)
             {
-                string path = PeptideFilesList[0];
+                string path = peptideFilesList[0];
                 return path.Substring(path.LastIndexOf('.') + 1);
             }
             return null;
