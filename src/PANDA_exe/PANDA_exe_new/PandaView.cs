@@ -256,27 +256,27 @@ namespace PANDA
             }
             content += "---Experiment ID---\n";
             List<String> expIdList = m_loadDataControl.dataGetExpIdList();
-            List<String> rawFlieList = m_loadDataControl.dataGetRawFilesList();
+            List<String> rawFileList = m_loadDataControl.dataGetRawFilesList();
             List<String> peptideList = m_loadDataControl.dataGetPeptideFilesList();
-            if ((rawFlieList.Count < expIdList.Count) || (peptideList.Count < expIdList.Count))
+            if ((rawFileList.Count < expIdList.Count) || (peptideList.Count < expIdList.Count))
             {
                 MsgBox.Show(LanguageManage.GetLanguageFontFamilyName(), LanguageManage.GetLanguageFontSize(), LanguageManage.GetString(2021), LanguageManage.GetString(1016), LanguageManage.GetString(1013));
                 return null;
             }
             for (int i = 0; i < expIdList.Count; i++)
             {
-                content += expIdList[i] + "\t" + rawFlieList[i] + "\t" + peptideList[i] + "\n";
+                content += expIdList[i] + "\t" + rawFileList[i] + "\t" + peptideList[i] + "\n";
             }
             configFilePath = workPath + "\\" + configFilePath;
             if (File.Exists(configFilePath))
             {
                 File.Delete(configFilePath);
             }
-            FileStream FileStream = new FileStream(configFilePath, FileMode.Append);
-            StreamWriter StreamWriter = new StreamWriter(FileStream, Encoding.UTF8);
-            StreamWriter.Write(content);
-            StreamWriter.Close();
-            FileStream.Close();
+            FileStream fileStream = new FileStream(configFilePath, FileMode.Append);
+            StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.UTF8);
+            streamWriter.Write(content);
+            streamWriter.Close();
+            fileStream.Close();
             return configFilePath;
         }
         /// <summary>
@@ -295,23 +295,23 @@ namespace PANDA
             }
             try
             {
-                FileStream FileStream = new FileStream(configFilePath, FileMode.Open);
-                StreamReader StreamReader = new StreamReader(FileStream);
-                line = StreamReader.ReadLine();
+                FileStream fileStream = new FileStream(configFilePath, FileMode.Open);
+                StreamReader streamReader = new StreamReader(fileStream);
+                line = streamReader.ReadLine();
                 while (line != null)
                 {
                     if (line.StartsWith(paramKey))
                     {
                         line = line.Substring(paramKey.Length);
                         line = line.TrimStart(splitPattern.ToArray());
-                        StreamReader.Close();
-                        FileStream.Close();
+                        streamReader.Close();
+                        fileStream.Close();
                         return line;
                     }
-                    line = StreamReader.ReadLine();
+                    line = streamReader.ReadLine();
                 }
-                StreamReader.Close();
-                FileStream.Close();
+                streamReader.Close();
+                fileStream.Close();
                 return null;
             }
             catch (IOException)
@@ -337,9 +337,9 @@ namespace PANDA
             String splitPattern = @"\t";
             try
             {
-                FileStream FileStream = new FileStream(configFilePath, FileMode.Open);
-                StreamReader StreamReader = new StreamReader(FileStream);
-                line = StreamReader.ReadLine();
+                FileStream fileStream = new FileStream(configFilePath, FileMode.Open);
+                StreamReader streamReader = new StreamReader(fileStream);
+                line = streamReader.ReadLine();
                 while (line != null)
                 {
                     string[] keyAndValue = Regex.Split(line, splitPattern, RegexOptions.IgnoreCase);
@@ -353,10 +353,10 @@ namespace PANDA
                         rawFileList.Add(keyAndValue[1]);
                         peptideFileList.Add(keyAndValue[2]);
                     }
-                    line = StreamReader.ReadLine();
+                    line = streamReader.ReadLine();
                 }
-                StreamReader.Close();
-                FileStream.Close();
+                streamReader.Close();
+                fileStream.Close();
                 //读取 Label Method
                 if (myDictionary.ContainsKey("Label_Method"))
                 {
@@ -498,29 +498,29 @@ namespace PANDA
         {
             if (text == "-")
             {
-                ToolStripSeparator ts1 = new ToolStripSeparator();
-                cms.Add(ts1);
+                ToolStripSeparator separator = new ToolStripSeparator();
+                cms.Add(separator);
                 return null;
             }
             else if (!String.IsNullOrEmpty(text))
             {
-                ToolStripMenuItem tmiTemp = new ToolStripMenuItem(text);
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(text);
                 //给菜单命名一个Tag名
-                tmiTemp.Tag = text + "TAG";
+                menuItem.Tag = text + "TAG";
                 if (callback != null)
                 {
-                    tmiTemp.Click += callback;
+                    menuItem.Click += callback;
                 }
-                cms.Add(tmiTemp);
-                return tmiTemp;
+                cms.Add(menuItem);
+                return menuItem;
             }
             return null;
         }
 
         private void themeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem tempItem = sender as ToolStripMenuItem;
-            string filePath = System.Environment.CurrentDirectory + "\\skins\\" + tempItem.Text + ".ssk";
+            ToolStripMenuItem themeItem = sender as ToolStripMenuItem;
+            string filePath = System.Environment.CurrentDirectory + "\\skins\\" + themeItem.Text + ".ssk";
             skin.SkinFile = filePath;
             skin.Active = true;
             
@@ -533,17 +533,17 @@ namespace PANDA
             int length = 0;
             foreach (System.IO.FileInfo file in files)
             {
-                String[] fileNames = StringManage.splitByPattern(file.Name, ".");
-                if (fileNames.Length >= 2)
+                String[] fileNameParts = StringManage.splitByPattern(file.Name, ".");
+                if (fileNameParts.Length >= 2)
                 {
-                    itemNames[length++] = fileNames[fileNames.Length - 2];
+                    itemNames[length++] = fileNameParts[fileNameParts.Length - 2];
                 }
             }
-            ToolStripMenuItem tsmiTemp = this.AddContextMenu("Theme", pandaViewMenuStrip.Items, null);
+            ToolStripMenuItem themeMenuItem = this.AddContextMenu("Theme", pandaViewMenuStrip.Items, null);
             
             for (length = 0; length < itemNames.Length; length++)
             {
-                this.AddContextMenu(itemNames[length], tsmiTemp.DropDownItems, new System.EventHandler(this.themeToolStripMenuItem_Click));
+                this.AddContextMenu(itemNames[length], themeMenuItem.DropDownItems, new System.EventHandler(this.themeToolStripMenuItem_Click));
             }
         }
         private void configTabControl_SelectedIndexChanged(object sender, EventArgs e)
